@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using RestSharp;
 using System;
+using System.Configuration;
 using System.IO.Compression;
 using System.Windows.Forms;
 
@@ -9,8 +10,8 @@ namespace WelmeTra
     public class ServerControl
     {
 
-        public string apiUrl = "https://patcher-updates.example/api/index.php";
-        public string apiDownloadFolder = "https://patcher-updates.example/downloads/";
+        public string apiUrl = ConfigurationManager.AppSettings["apiUrl"];
+        public string apiDownloadFolder = ConfigurationManager.AppSettings["apiDownloadFolder"];
 
         /// <summary>
         /// type picks the returned field: 0 gives Version, 1 gives DownloadUrl, and any other value
