@@ -93,17 +93,17 @@ namespace WelmeTra
         {
 
             System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, extractPath);
-            string LorvoNiaDirectory = extractPath + @"\LorvoNiaNew.exe";
+            string LorvoNiaDirectory = extractPath + "/LorvoNiaNew.exe";
 
             
             if (File.Exists("data.sqlite"))
             {
-                File.Move("data.sqlite", @"LorvoNia\data.sqlite");
+                File.Move("data.sqlite", "LorvoNia/data.sqlite");
             }
 
             if (File.Exists("hotels.sqlite"))
             {
-                File.Move("hotels.sqlite", @"LorvoNia\hotels.sqlite");
+                File.Move("hotels.sqlite", "LorvoNia/hotels.sqlite");
             }
 
 
@@ -117,7 +117,7 @@ namespace WelmeTra
                     System.Diagnostics.Process.Start(
                         new ProcessStartInfo
                         {
-                            FileName = Path.GetFileName(LorvoNiaDirectory),
+                            FileName = Path.GetFullPath(LorvoNiaDirectory),
                             WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
 
                 });
@@ -135,7 +135,7 @@ namespace WelmeTra
                     System.Diagnostics.Process.Start(
                         new ProcessStartInfo
                         {
-                            FileName = Path.GetFileName(LorvoNiaDirectory),
+                            FileName = Path.GetFullPath(LorvoNiaDirectory),
                             WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
 
                         });
@@ -156,7 +156,7 @@ namespace WelmeTra
                     System.Diagnostics.Process.Start(
                         new ProcessStartInfo
                         {
-                            FileName = Path.GetFileName(LorvoNiaDirectory),
+                            FileName = Path.GetFullPath(LorvoNiaDirectory),
                             WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
 
                         });
@@ -195,14 +195,14 @@ namespace WelmeTra
             }
             if (Directory.Exists("LorvoNia"))
             {
-                if (File.Exists(@"LorvoNia\data.sqlite"))
+                if (File.Exists("LorvoNia/data.sqlite"))
                 {
-                    File.Move(@"LorvoNia\data.sqlite", "data.sqlite");
+                    File.Move("LorvoNia/data.sqlite", "data.sqlite");
                 }
 
-                if (File.Exists(@"LorvoNia\hotels.sqlite"))
+                if (File.Exists("LorvoNia/hotels.sqlite"))
                 {
-                    File.Move(@"LorvoNia\hotels.sqlite", "hotels.sqlite");
+                    File.Move("LorvoNia/hotels.sqlite", "hotels.sqlite");
                 }
                 Directory.Delete("LorvoNia", true);
                 Directory.CreateDirectory("LorvoNia");
@@ -215,8 +215,8 @@ namespace WelmeTra
             }
             setupPanel.Visible = false;
             updatePanel.Location = setupPanel.Location;
-            downloadLorvoNia("LorvoNia\\");
-            zipPath = "LorvoNia\\" + server.GetApiRecord(1);
+            downloadLorvoNia("LorvoNia/");
+            zipPath = "LorvoNia/" + server.GetApiRecord(1);
             extractPath = "LorvoNia";
             updateVersionLabel.Text = "LorvoNia Onarılıyor.";
             updatePercentLabel.Visible = true;
@@ -251,19 +251,19 @@ namespace WelmeTra
                 {
                     proc.Kill();
                 }
-                if (File.Exists(@"LorvoNia\data.sqlite"))
+                if (File.Exists("LorvoNia/data.sqlite"))
                 {
-                    File.Move(@"LorvoNia\data.sqlite", "data.sqlite");
+                    File.Move("LorvoNia/data.sqlite", "data.sqlite");
                 }
 
-                if (File.Exists(@"LorvoNia\hotels.sqlite"))
+                if (File.Exists("LorvoNia/hotels.sqlite"))
                 {
-                    File.Move(@"LorvoNia\hotels.sqlite", "hotels.sqlite");
+                    File.Move("LorvoNia/hotels.sqlite", "hotels.sqlite");
                 }
 
                 if (Directory.Exists("LorvoNia"))
                 {
-                    Directory.Delete(@"LorvoNia\", true);
+                    Directory.Delete("LorvoNia/", true);
                 }
 
 
@@ -273,8 +273,8 @@ namespace WelmeTra
 
 
 
-                downloadLorvoNia("LorvoNia\\");
-                zipPath = "LorvoNia\\" + server.GetApiRecord(1);
+                downloadLorvoNia("LorvoNia/");
+                zipPath = "LorvoNia/" + server.GetApiRecord(1);
                 extractPath = "LorvoNia";
                 updatePercentLabel.Visible = true;
                 updateProgressBar.Visible = true;
@@ -305,30 +305,30 @@ namespace WelmeTra
 
             if (Directory.Exists("LorvoNia"))
             {
-                if (File.Exists("LorvoNia\\data.sqlite"))
+                if (File.Exists("LorvoNia/data.sqlite"))
                 {
-                    File.Move("LorvoNia\\data.sqlite", "data.sqlite");
+                    File.Move("LorvoNia/data.sqlite", "data.sqlite");
                 }
 
-                if (File.Exists("LorvoNia\\hotels.sqlite"))
+                if (File.Exists("LorvoNia/hotels.sqlite"))
                 {
-                    File.Move("LorvoNia\\hotels.sqlite", "hotels.sqlite");
+                    File.Move("LorvoNia/hotels.sqlite", "hotels.sqlite");
                 }
 
 
                 Directory.Delete("LorvoNia",true);
                 Directory.CreateDirectory("LorvoNia");
                 Console.WriteLine("Indiriliyor...");
-                downloadLorvoNia("LorvoNia\\");
-                zipPath = "LorvoNia\\" + UpdateApp.DownloadUrl;
+                downloadLorvoNia("LorvoNia/");
+                zipPath = "LorvoNia/" + UpdateApp.DownloadUrl;
                 extractPath = "LorvoNia";
             }
             else
             {
                 Directory.CreateDirectory("LorvoNia");
                 Console.WriteLine("Indiriliyor...");
-                downloadLorvoNia("LorvoNia\\");
-                zipPath = "LorvoNia\\" + UpdateApp.DownloadUrl;
+                downloadLorvoNia("LorvoNia/");
+                zipPath = "LorvoNia/" + UpdateApp.DownloadUrl;
                 extractPath = "LorvoNia";
             }
             percentLabel.Visible = true;
@@ -384,7 +384,7 @@ namespace WelmeTra
 
                    
 
-                    if (File.Exists("LorvoNia\\LorvoNiaNew.exe"))
+                    if (File.Exists("LorvoNia/LorvoNiaNew.exe"))
                     {
                         setupPanel.Visible = false;
                         guncelPanel.Location = setupPanel.Location;
@@ -480,7 +480,7 @@ namespace WelmeTra
             if (Registry.CurrentUser.OpenSubKey("SOFTWARE\\LorvoNia") != null)
             {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LorvoNia", true);
-                path = "LorvoNia\\";
+                path = "LorvoNia/";
                 key.DeleteValue("version");
                 Registry.CurrentUser.DeleteSubKey("SOFTWARE\\LorvoNia");
             }
@@ -519,13 +519,13 @@ namespace WelmeTra
         private void startLorvoNia_Click(object sender, EventArgs e)
         {
             var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LorvoNia", true);
-            String LorvoNiaDirectory = @"LorvoNia\LorvoNiaNew.exe";
+            String LorvoNiaDirectory = "LorvoNia/LorvoNiaNew.exe";
             if (File.Exists(LorvoNiaDirectory))
             {
                 System.Diagnostics.Process.Start(
                     new ProcessStartInfo
                     {
-                        FileName = Path.GetFileName(LorvoNiaDirectory),
+                        FileName = Path.GetFullPath(LorvoNiaDirectory),
                         WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
 
                     });

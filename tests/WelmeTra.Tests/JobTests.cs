@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,13 +10,155 @@ namespace WelmeTra.Tests
         [Fact]
         public void OpeningShowsTheWindowWithTheServedVersion()
         {
+            OnUiThread(() =>
+            {
+                Installed(Version);
+
+                var form = Open();
+
+                Assert.Equal(new Size(552, 400), form.Size);
+                Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+                Assert.Equal("LorvoNia versiyon - " + Version, Field<Label>(form, "versionLabel").Text);
+            });
+        }
+
+        [Fact]
+        public void OnlyOnePatcherAtATime()
+        {
+            OnUiThread(() =>
+            {
+                Installed(Version);
+                // the test host is not named WelmeTra: one process stands for this patcher, the other for a second one
+                Native("WelmeTra");
+                Native("WelmeTra");
+                answers.Enqueue(DialogResult.OK);
+
+                Open();
+
+                Assert.Contains("Aynı anda sadece 1 patcher açabilirsiniz.", boxes);
+            });
+        }
+
+        [Fact]
+        public void RunningLorvoNiaIsClosedWhenTheUserSaysYes()
+        {
+            OnUiThread(() =>
+            {
+                Installed(Version);
+                var lorvoNia = Native("LorvoNiaNew");
+                answers.Enqueue(DialogResult.Yes);
+
+                Open();
+
+                Assert.True(lorvoNia.WaitForExit(5000));
+            });
+        }
+
+        [Fact]
+        public void FirstInstallDownloadsExtractsKeepsTheDataAndStartsLorvoNia()
+        {
+            OnUiThread(() =>
+            {
+                File.WriteAllText("data.sqlite", "data");
+
+                var form = Open();
+                PumpUntil(() => StartedIn("LorvoNiaNew.exe") == Path.Combine(folder, "LorvoNia"));
+
+                Assert.Equal("Bitti", Field<Label>(form, "percentLabel").Text);
+                Assert.Equal(File.ReadAllBytes(StandIn), File.ReadAllBytes("LorvoNia/LorvoNiaNew.exe"));
+                Assert.Equal("data", File.ReadAllText("LorvoNia/data.sqlite"));
+                Assert.False(File.Exists("data.sqlite"));
+                Assert.False(File.Exists("LorvoNia/" + Zip));
+                Assert.Equal(Version, InstalledVersion());
+            });
+        }
+
+        [Fact]
+        public void UpdateReplacesLorvoNiaKeepsTheHotelsAndStoresTheVersion()
+        {
+            OnUiThread(() =>
+            {
+                Installed("1.0");
+                File.WriteAllText("LorvoNia/hotels.sqlite", "hotels");
+
+                Open();
+                PumpUntil(() => InstalledVersion() == Version && !File.Exists("LorvoNia/" + Zip));
+
+                Assert.Equal(File.ReadAllBytes(StandIn), File.ReadAllBytes("LorvoNia/LorvoNiaNew.exe"));
+                Assert.Equal("hotels", File.ReadAllText("LorvoNia/hotels.sqlite"));
+            });
+        }
+
+        [Fact]
+        public void UpToDateShowsItsPanelAndDownloadsNothing()
+        {
+            OnUiThread(() =>
+            {
+                Installed(Version);
+
+                var form = Open();
+                var until = System.DateTime.Now.AddSeconds(1);
+                PumpUntil(() => System.DateTime.Now > until);
+
+                Assert.Equal(Field<Control>(form, "setupPanel").Location, Field<Control>(form, "guncelPanel").Location);
+                Assert.False(Field<Control>(form, "setupPanel").Visible);
+                Assert.Equal("old", File.ReadAllText("LorvoNia/LorvoNiaNew.exe"));
+            });
+        }
+
+        [Fact]
+        public void MissingLorvoNiaIsRepaired()
+        {
+            OnUiThread(() =>
+            {
+                Installed(Version, exe: null);
+
+                var form = Open();
+                Assert.Equal("LorvoNia Onarılıyor.", Field<Label>(form, "updateVersionLabel").Text);
+                PumpUntil(() => File.Exists("LorvoNia/LorvoNiaNew.exe") && !File.Exists("LorvoNia/" + Zip));
+
+                Assert.Equal(File.ReadAllBytes(StandIn), File.ReadAllBytes("LorvoNia/LorvoNiaNew.exe"));
+            });
+        }
+
+        [Fact]
+        public void StartButtonStartsLorvoNiaOrRepairsItWhenMissing()
+        {
             Installed(Version);
+            File.Copy(StandIn, "LorvoNia/LorvoNiaNew.exe", true);
 
-            var form = Open();
+            OnUiThread(() =>
+            {
+                Field<Button>(Open(), "startLorvoNia").PerformClick();
+                PumpUntil(() => StartedIn("LorvoNiaNew.exe") == Path.Combine(folder, "LorvoNia"));
+            });
+            StopStarted();
 
-            Assert.Equal(new Size(552, 400), form.Size);
-            Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
-            Assert.Equal("LorvoNia versiyon - " + Version, Field<Label>(form, "versionLabel").Text);
+            OnUiThread(() =>
+            {
+                var form = Open();
+                File.Delete("LorvoNia/LorvoNiaNew.exe");
+                answers.Enqueue(DialogResult.OK);
+                Field<Button>(form, "startLorvoNia").PerformClick();
+                PumpUntil(() => File.Exists("LorvoNia/LorvoNiaNew.exe") && !File.Exists("LorvoNia/" + Zip));
+            });
+            Assert.Contains("LorvoNia bulunamadı.Dosyalar onarılıyor.", boxes);
+        }
+
+        [Fact]
+        public void RemoveDeletesLorvoNiaAndItsKeyAndRunsTheUninstaller()
+        {
+            OnUiThread(() =>
+            {
+                Installed(Version);
+                File.Copy(StandIn, "Uninstall.exe");
+
+                Field<Button>(Open(), "removeButton").PerformClick();
+                PumpUntil(() => StartedIn("Uninstall.exe") == folder);
+
+                Assert.False(Directory.Exists("LorvoNia"));
+                Assert.Null(InstalledVersion());
+            });
         }
     }
 }

@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
@@ -7,6 +8,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -28,15 +30,17 @@ namespace WelmeTra.Tests
         protected static readonly string StandIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LorvoNiaNew.exe");
         static readonly string served = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "welmetra-served")).FullName;
         static readonly UpdateServer.PatchServer server = StartServer();
+        static readonly BlockingCollection<Action> uiSteps = StartUiThread();
 
         protected readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "welmetra-" + Guid.NewGuid().ToString("N"))).FullName;
         readonly string previousFolder = Environment.CurrentDirectory;
+        protected readonly Queue<DialogResult> answers = new Queue<DialogResult>();
+        protected readonly List<string> boxes = new List<string>();
 
         protected PatcherTest()
         {
             Environment.CurrentDirectory = folder;
             Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\LorvoNia", false);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         static UpdateServer.PatchServer StartServer()
@@ -44,6 +48,8 @@ namespace WelmeTra.Tests
             // RestSharp encodes through System.Web, whose encoder, left to Mono to pick, swaps in a web configuration
             // that has no appSettings: every ServerControl made after the first request in a process would read none.
             System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            // a failed test's download may still hold one of the two connections allowed by default
+            System.Net.ServicePointManager.DefaultConnectionLimit = 100;
             File.WriteAllText(Path.Combine(served, "config.json"),
                 "{\"Version\":\"" + Version + "\",\"Notification\":\"\",\"DownloadUrl\":\"" + Zip + "\",\"IsActive\":true}");
             File.Delete(Path.Combine(served, Zip));
@@ -62,6 +68,58 @@ namespace WelmeTra.Tests
             Directory.CreateDirectory("LorvoNia");
             if (exe != null)
                 File.WriteAllText("LorvoNia/LorvoNiaNew.exe", exe);
+        }
+
+        /// <summary>
+        /// Runs the steps on the one thread that all the tests' windows live on: Mono hands every WinForms
+        /// callback (the downloads' among them) to the first thread that asked for them. Each message box
+        /// that opens meanwhile goes into boxes and gets the next of answers; one with none left fails the test.
+        /// </summary>
+        protected void OnUiThread(Action steps)
+        {
+            Exception failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                uiSteps.Add(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) => Answer(ref failure);
+                    timer.Start();
+                    try { steps(); }
+                    catch (Exception e) { failure = failure ?? e; }
+                    timer.Dispose();
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        form.Dispose();
+                    // takes in the quit that a patcher's Application.Exit leaves, which would end the next message box at once
+                    Application.DoEvents();
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        void Answer(ref Exception failure)
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+            if (box == null)
+                return;
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            boxes.Add(text);
+            if (answers.Count == 0)
+                failure = failure ?? new Exception("message box left unanswered: " + text);
+            box.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
+        }
+
+        static BlockingCollection<Action> StartUiThread()
+        {
+            var queue = new BlockingCollection<Action>();
+            var thread = new Thread(() => { foreach (Action steps in queue.GetConsumingEnumerable()) steps(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return queue;
         }
 
         /// <summary>Opens the main window as Program does: its Load runs the job.</summary>
@@ -85,29 +143,12 @@ namespace WelmeTra.Tests
         protected static void PumpUntil(Func<bool> done, int seconds = 30)
         {
             var end = DateTime.Now.AddSeconds(seconds);
-            while (!done())
+            do
             {
                 Assert.True(DateTime.Now < end, "timed out");
                 Application.DoEvents();
                 Thread.Sleep(20);
-            }
-        }
-
-        /// <summary>Answers each message box that opens with the result, and collects their texts.</summary>
-        protected static List<string> Answer(DialogResult result)
-        {
-            var texts = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                    box.DialogResult = result;
-                }
-            };
-            timer.Start();
-            return texts;
+            } while (!done());
         }
 
         /// <summary>Starts a native process (a copy of sleep) whose file has that name, as a running program of that name.</summary>
@@ -145,12 +186,16 @@ namespace WelmeTra.Tests
             return Processes().Where(p => p.Item2.Contains(file)).Select(p => p.Item3).FirstOrDefault();
         }
 
-        public void Dispose()
+        /// <summary>Stops what the test started: every other process that runs in its folder.</summary>
+        protected void StopStarted()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                form.Dispose();
             foreach (var process in Processes().Where(p => p.Item3.StartsWith(folder)))
                 try { Process.GetProcessById(process.Item1).Kill(); } catch (Exception) { }
+        }
+
+        public void Dispose()
+        {
+            StopStarted();
             Environment.CurrentDirectory = previousFolder;
             Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\LorvoNia", false);
             Thread.Sleep(200);
