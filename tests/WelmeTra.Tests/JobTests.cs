@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -62,7 +63,7 @@ namespace WelmeTra.Tests
                 File.WriteAllText("data.sqlite", "data");
 
                 var form = Open();
-                PumpUntil(() => StartedIn("LorvoNiaNew.exe") == Path.Combine(folder, "LorvoNia"));
+                PumpUntil(() => StartedIn("LorvoNiaNew.exe", Path.Combine(folder, "LorvoNia")));
 
                 Assert.Equal("Bitti", Field<Label>(form, "percentLabel").Text);
                 Assert.Equal(File.ReadAllBytes(StandIn), File.ReadAllBytes("LorvoNia/LorvoNiaNew.exe"));
@@ -97,8 +98,8 @@ namespace WelmeTra.Tests
                 Installed(Version);
 
                 var form = Open();
-                var until = System.DateTime.Now.AddSeconds(1);
-                PumpUntil(() => System.DateTime.Now > until);
+                var until = DateTime.Now.AddSeconds(1);
+                PumpUntil(() => DateTime.Now > until);
 
                 Assert.Equal(Field<Control>(form, "setupPanel").Location, Field<Control>(form, "guncelPanel").Location);
                 Assert.False(Field<Control>(form, "setupPanel").Visible);
@@ -130,7 +131,7 @@ namespace WelmeTra.Tests
             OnUiThread(() =>
             {
                 Field<Button>(Open(), "startLorvoNia").PerformClick();
-                PumpUntil(() => StartedIn("LorvoNiaNew.exe") == Path.Combine(folder, "LorvoNia"));
+                PumpUntil(() => StartedIn("LorvoNiaNew.exe", Path.Combine(folder, "LorvoNia")));
             });
             StopStarted();
 
@@ -154,7 +155,7 @@ namespace WelmeTra.Tests
                 File.Copy(StandIn, "Uninstall.exe");
 
                 Field<Button>(Open(), "removeButton").PerformClick();
-                PumpUntil(() => StartedIn("Uninstall.exe") == folder);
+                PumpUntil(() => StartedIn("Uninstall.exe", folder));
 
                 Assert.False(Directory.Exists("LorvoNia"));
                 Assert.Null(InstalledVersion());

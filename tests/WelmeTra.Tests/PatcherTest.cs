@@ -180,10 +180,10 @@ namespace WelmeTra.Tests
             }
         }
 
-        /// <summary>The folder that a process started from that file runs in, or null while none runs.</summary>
-        protected static string StartedIn(string file)
+        /// <summary>Whether a process started from that file runs in that folder.</summary>
+        protected static bool StartedIn(string file, string where)
         {
-            return Processes().Where(p => p.Item2.Contains(file)).Select(p => p.Item3).FirstOrDefault();
+            return Processes().Any(p => p.Item2.Contains(file) && p.Item3 == where);
         }
 
         /// <summary>Stops what the test started: every other process that runs in its folder.</summary>
@@ -198,7 +198,6 @@ namespace WelmeTra.Tests
             StopStarted();
             Environment.CurrentDirectory = previousFolder;
             Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\LorvoNia", false);
-            Thread.Sleep(200);
             Directory.Delete(folder, true);
         }
     }
