@@ -26,7 +26,6 @@ namespace Guna.UI2.WinForms
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            base.OnPaintBackground(e);
             using (var brush = new SolidBrush(FillColor))
                 e.Graphics.FillRectangle(brush, ClientRectangle);
         }
