@@ -15,7 +15,7 @@ namespace WelmeTra
 
         /// <summary>
         /// type picks the returned field: 0 gives Version, 1 gives DownloadUrl, and any other value
-        /// falls back to Version.
+        /// falls back to Version. Gives null when the service can't be reached or answers with an error status.
         /// </summary>
         public string GetApiRecord(int type = 0)
         {
@@ -27,6 +27,10 @@ namespace WelmeTra
             request.AddParameter("application/json", ParameterType.RequestBody);
             // Execute is synchronous, so the calling thread waits until the service answers.
             IRestResponse response = client.Execute(request);
+            if (!response.IsSuccessful)
+            {
+                return null;
+            }
             var objO = JsonConvert.DeserializeObject<ApplicationConfig>(response.Content);
 
             switch (type)

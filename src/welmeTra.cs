@@ -92,7 +92,10 @@ namespace WelmeTra
         void Wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
 
-            System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, extractPath);
+            if (e.Error == null)
+            {
+                System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, extractPath);
+            }
             string LorvoNiaDirectory = extractPath + "/LorvoNiaNew.exe";
 
             
@@ -108,7 +111,11 @@ namespace WelmeTra
 
 
 
-            if (DownloadType==0)
+            if (e.Error != null)
+            {
+                MessageBox.Show("LorvoNia indirilemedi.", "HATA");
+            }
+            else if (DownloadType==0)
             {
                 
                 percentLabel.Text = "Bitti";
@@ -351,6 +358,7 @@ namespace WelmeTra
 
                 MessageBox.Show("Aynı anda sadece 1 patcher açabilirsiniz.", "HATA");
                 Application.Exit();
+                return;
             }
             if (lorvoNiaProcess.Length != 0)
             {
@@ -365,11 +373,18 @@ namespace WelmeTra
                 {
                     MessageBox.Show("Programı aynı anda sadece 1 kez açabilirsiniz. WelmeTra kapanıyor.", "Uyarı");
                     Application.Exit();
+                    return;
 
                 }
             }
             guna2ShadowForm1.SetShadowForm(this);
             var version = server.GetApiRecord(0);
+            if (version == null)
+            {
+                MessageBox.Show("Sunucuya bağlanılamadı.", "HATA");
+                Application.Exit();
+                return;
+            }
 
             versionLabel.Text = "LorvoNia versiyon - " + version;
 

@@ -20,6 +20,12 @@ namespace WelmeTra.Tests
                 Assert.Equal(new Size(552, 400), form.Size);
                 Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
                 Assert.Equal("LorvoNia versiyon - " + Version, Field<Label>(form, "versionLabel").Text);
+
+                // a server that answers with an error status is named as such, and nothing is touched
+                answers.Enqueue(DialogResult.OK);
+                Open(server => server.apiUrl += "-missing");
+                Assert.Contains("Sunucuya bağlanılamadı.", boxes);
+                Assert.Equal(Version, InstalledVersion());
             });
         }
 
@@ -28,7 +34,7 @@ namespace WelmeTra.Tests
         {
             OnUiThread(() =>
             {
-                Installed(Version);
+                Installed("1.0");
                 // the test host is not named WelmeTra: one process stands for this patcher, the other for a second one
                 Native("WelmeTra");
                 Native("WelmeTra");
@@ -37,16 +43,29 @@ namespace WelmeTra.Tests
                 Open();
 
                 Assert.Contains("Aynı anda sadece 1 patcher açabilirsiniz.", boxes);
+                Assert.Equal("old", File.ReadAllText("LorvoNia/LorvoNiaNew.exe"));
             });
         }
 
         [Fact]
-        public void RunningLorvoNiaIsClosedWhenTheUserSaysYes()
+        public void RunningLorvoNiaIsLeftAloneOnNoAndClosedOnYes()
         {
+            var lorvoNia = Native("LorvoNiaNew");
+            OnUiThread(() =>
+            {
+                Installed("1.0");
+                answers.Enqueue(DialogResult.No);
+                answers.Enqueue(DialogResult.OK);
+
+                Open();
+
+                Assert.Contains("Programı aynı anda sadece 1 kez açabilirsiniz. WelmeTra kapanıyor.", boxes);
+                Assert.False(lorvoNia.HasExited);
+                Assert.Equal("old", File.ReadAllText("LorvoNia/LorvoNiaNew.exe"));
+            });
             OnUiThread(() =>
             {
                 Installed(Version);
-                var lorvoNia = Native("LorvoNiaNew");
                 answers.Enqueue(DialogResult.Yes);
 
                 Open();
@@ -71,6 +90,26 @@ namespace WelmeTra.Tests
                 Assert.False(File.Exists("data.sqlite"));
                 Assert.False(File.Exists("LorvoNia/" + Zip));
                 Assert.Equal(Version, InstalledVersion());
+            });
+        }
+
+        [Fact]
+        public void InstallWhoseDownloadFailsSaysSoAndKeepsTheData()
+        {
+            OnUiThread(() =>
+            {
+                Directory.CreateDirectory("LorvoNia");
+                File.WriteAllText("LorvoNia/data.sqlite", "data");
+                answers.Enqueue(DialogResult.OK);
+
+                var form = Open(server => server.apiDownloadFolder += "missing-");
+                PumpUntil(() => boxes.Count > 0);
+
+                Assert.Equal("LorvoNia indirilemedi.", boxes[0]);
+                Assert.NotEqual("Bitti", Field<Label>(form, "percentLabel").Text);
+                Assert.Equal("data", File.ReadAllText("LorvoNia/data.sqlite"));
+                Assert.False(File.Exists("data.sqlite"));
+                Assert.False(File.Exists("LorvoNia/" + Zip));
             });
         }
 

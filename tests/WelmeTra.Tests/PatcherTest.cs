@@ -122,10 +122,11 @@ namespace WelmeTra.Tests
             return queue;
         }
 
-        /// <summary>Opens the main window as Program does: its Load runs the job.</summary>
-        protected static welmeTra Open()
+        /// <summary>Opens the main window as Program does: its Load runs the job (after changes to its ServerControl, if any).</summary>
+        protected static welmeTra Open(Action<ServerControl> change = null)
         {
             var form = new welmeTra();
+            change?.Invoke(Field<ServerControl>(form, "server"));
             form.Show();
             return form;
         }

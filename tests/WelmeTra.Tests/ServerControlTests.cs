@@ -12,6 +12,9 @@ namespace WelmeTra.Tests
             Assert.Equal(Version, server.GetApiRecord(0));
             Assert.Equal(Zip, server.GetApiRecord(1));
             Assert.Equal(Version, server.GetApiRecord(7));
+
+            server.apiUrl += "-missing";
+            Assert.Null(server.GetApiRecord(0));
         }
     }
 }
