@@ -31,15 +31,15 @@ namespace WelmeTra
             {
                 return null;
             }
-            var objO = JsonConvert.DeserializeObject<ApplicationConfig>(response.Content);
+            var config = JsonConvert.DeserializeObject<ApplicationConfig>(response.Content);
 
             switch (type)
             {
 
                 case 0:
-                    return objO.Version;
+                    return config.Version;
                 case 1:
-                    return objO.DownloadUrl;
+                    return config.DownloadUrl;
 
                 default:
                     break;
@@ -47,7 +47,7 @@ namespace WelmeTra
 
 
 
-            return objO.Version;
+            return config.Version;
         }
 
 
