@@ -96,7 +96,7 @@ namespace WelmeTra
             {
                 System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, extractPath);
             }
-            string LorvoNiaDirectory = extractPath + "/LorvoNiaNew.exe";
+            string LorvoNiaExePath = extractPath + "/LorvoNiaNew.exe";
 
             
             if (File.Exists("data.sqlite"))
@@ -119,13 +119,13 @@ namespace WelmeTra
             {
                 
                 percentLabel.Text = "Bitti";
-                if (File.Exists(LorvoNiaDirectory) && autoStartCheckBoxSetup.Checked == true)
+                if (File.Exists(LorvoNiaExePath) && autoStartCheckBoxSetup.Checked == true)
                 {
                     System.Diagnostics.Process.Start(
                         new ProcessStartInfo
                         {
-                            FileName = Path.GetFullPath(LorvoNiaDirectory),
-                            WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
+                            FileName = Path.GetFullPath(LorvoNiaExePath),
+                            WorkingDirectory = Path.GetDirectoryName(LorvoNiaExePath),
 
                 });
 
@@ -137,13 +137,13 @@ namespace WelmeTra
         updatePercentLabel.Text = "Bitti";
                 key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LorvoNia", true);
                 key.SetValue("version",server.GetApiRecord(0));
-                if (File.Exists(LorvoNiaDirectory) && autoStartCheckBoxUpdate.Checked == true)
+                if (File.Exists(LorvoNiaExePath) && autoStartCheckBoxUpdate.Checked == true)
                 {
                     System.Diagnostics.Process.Start(
                         new ProcessStartInfo
                         {
-                            FileName = Path.GetFullPath(LorvoNiaDirectory),
-                            WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
+                            FileName = Path.GetFullPath(LorvoNiaExePath),
+                            WorkingDirectory = Path.GetDirectoryName(LorvoNiaExePath),
 
                         });
 
@@ -158,13 +158,13 @@ namespace WelmeTra
                 updatePercentLabel.Text = "Bitti.";
                 key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LorvoNia", true);
                 key.SetValue("version", server.GetApiRecord(0));
-                if (File.Exists(LorvoNiaDirectory) && autoStartCheckBoxUpdate.Checked == true)
+                if (File.Exists(LorvoNiaExePath) && autoStartCheckBoxUpdate.Checked == true)
                 {
                     System.Diagnostics.Process.Start(
                         new ProcessStartInfo
                         {
-                            FileName = Path.GetFullPath(LorvoNiaDirectory),
-                            WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
+                            FileName = Path.GetFullPath(LorvoNiaExePath),
+                            WorkingDirectory = Path.GetDirectoryName(LorvoNiaExePath),
 
                         });
 
@@ -534,14 +534,14 @@ namespace WelmeTra
         private void startLorvoNia_Click(object sender, EventArgs e)
         {
             var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LorvoNia", true);
-            String LorvoNiaDirectory = "LorvoNia/LorvoNiaNew.exe";
-            if (File.Exists(LorvoNiaDirectory))
+            String LorvoNiaExePath = "LorvoNia/LorvoNiaNew.exe";
+            if (File.Exists(LorvoNiaExePath))
             {
                 System.Diagnostics.Process.Start(
                     new ProcessStartInfo
                     {
-                        FileName = Path.GetFullPath(LorvoNiaDirectory),
-                        WorkingDirectory = Path.GetDirectoryName(LorvoNiaDirectory),
+                        FileName = Path.GetFullPath(LorvoNiaExePath),
+                        WorkingDirectory = Path.GetDirectoryName(LorvoNiaExePath),
 
                     });
 
