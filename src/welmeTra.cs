@@ -63,9 +63,8 @@ namespace WelmeTra
             String url = server.apiDownloadFolder + server.GetApiRecord(1);
             String downloadFile = server.GetApiRecord(1);
             
-            string f = filePath + downloadFile;
             WebClient wc = new WebClient();
-            wc.DownloadFileAsync(new Uri(url), f);
+            wc.DownloadFileAsync(new Uri(url), filePath + downloadFile);
             wc.DownloadProgressChanged += Wc_DownloadProgressChanged;
             wc.DownloadFileCompleted += Wc_DownloadFileCompleted;
         }
